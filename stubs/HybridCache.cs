@@ -1,4 +1,4 @@
-// Stand-in for the hybrid cache: runs the factory once per key, in process.
+// Stand-in for the hybrid cache: keeps the first result made for each key, in process.
 using System.Collections.Concurrent;
 
 namespace Telbeto.System.HybridCache.Abstraction;
